@@ -74,13 +74,20 @@ namespace UID08032B.Tests
 		/// </summary>
 		public string PostLine(string cTM_DT, params string[] oPairs)
 		{
-			List<string> oValues = new List<string> { "ZZLiveBlock", LIVE_BLOCK, "IsPostBack", "1", "UID08032A.XTM_NO", "H1" };
-			foreach (KeyValuePair<string, string> objField in LineFields(cTM_DT))
+			Dictionary<string, string> objValues = LineFields(cTM_DT);
+			objValues["ZZLiveBlock"] = LIVE_BLOCK;
+			objValues["IsPostBack"] = "1";
+			objValues["UID08032A.XTM_NO"] = "H1";
+			for (int i = 0; i < oPairs.Length; i += 2)
 			{
-				oValues.Add(objField.Key);
-				oValues.Add(objField.Value);
+				objValues[oPairs[i]] = oPairs[i + 1];
 			}
-			oValues.AddRange(oPairs);
+			List<string> oValues = new List<string>();
+			foreach (KeyValuePair<string, string> objValue in objValues)
+			{
+				oValues.Add(objValue.Key);
+				oValues.Add(objValue.Value);
+			}
 			return Post(oValues.ToArray());
 		}
 
@@ -146,7 +153,8 @@ namespace UID08032B.Tests
 						Dictionary<string, string> oRow = new Dictionary<string, string>();
 						for (int i = 0; i < objReader.FieldCount; i++)
 						{
-							oRow[objReader.GetName(i)] = objReader.IsDBNull(i) ? "" : Convert.ToString(objReader.GetValue(i), System.Globalization.CultureInfo.InvariantCulture);
+							object o = objReader.IsDBNull(i) ? "" : objReader.GetValue(i);
+							oRow[objReader.GetName(i)] = o is DateTime ? ((DateTime)o).ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(o, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						oRows.Add(oRow);
 					}
