@@ -182,9 +182,12 @@ namespace Dot.StreamObject
 			set { _Top = value; }
 		}
 
+		/// <summary>
+		/// The criteria's where-clause.
+		/// </summary>
 		public Condition NewCondition()
 		{
-			return _CONDITION.NewCondition();
+			return _CONDITION;
 		}
 
 		public void OrderBy(string cColumn, bool bAsc)
