@@ -1,7 +1,6 @@
 // Replacement of the maker's Ixlelin.Framework.Business, written from its callers: BaseAction is the
 // IHttpHandler start of a panel, one request = OnInit, Process, Render.
 using System;
-using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using Dot.StreamObject;
