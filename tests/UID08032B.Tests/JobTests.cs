@@ -169,10 +169,7 @@ namespace UID08032B.Tests
 		[Fact]
 		public void SearchReturnsTheQueryRowsWithTheirKeys()
 		{
-			UID08032BM objM = new UID08032BM();
-			objM.Trans = new StreamContext("IXLELIN");
-			objM.ZZLOGON_ID = "ADMIN";
-			objM.Initialize();
+			UID08032BM objM = Page.Logic("ADMIN");
 			XEventArgs objArgs = new XEventArgs();
 			objArgs.Top = 5;
 			objArgs.Data["T1"] = "TMRDTLM.TM_NO";

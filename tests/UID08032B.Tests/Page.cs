@@ -106,6 +106,18 @@ namespace UID08032B.Tests
 			return objFields;
 		}
 
+		/// <summary>
+		/// The panel's business logic as a caller of Search sets it up.
+		/// </summary>
+		public static UID08032BM Logic(string cLOGON_ID)
+		{
+			UID08032BM objM = new UID08032BM();
+			objM.Trans = new Dot.StreamObject.StreamContext("IXLELIN");
+			objM.ZZLOGON_ID = cLOGON_ID;
+			objM.Initialize();
+			return objM;
+		}
+
 		public static string Field(string cHtml, string cName)
 		{
 			Match objMatch = Regex.Match(cHtml, "name=\"" + Regex.Escape(cName) + "\" value=\"([^\"]*)\"");

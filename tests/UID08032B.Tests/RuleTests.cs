@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using Dot.StreamObject;
 using Ixlelin.Framework.Business;
 using Ixlelin.UserPanel;
 using Xunit;
@@ -143,10 +142,7 @@ namespace UID08032B.Tests
 		[Fact]
 		public void SearchFiltersByEachColumnAndNeedsAccess()
 		{
-			UID08032BM objM = new UID08032BM();
-			objM.Trans = new StreamContext("IXLELIN");
-			objM.ZZLOGON_ID = "ADMIN";
-			objM.Initialize();
+			UID08032BM objM = Page.Logic("ADMIN");
 			XEventArgs objArgs = new XEventArgs();
 			objArgs.Top = 5;
 			objArgs.Data["T1"] = "TMRDTLM.TRANS_QTY";
@@ -156,8 +152,7 @@ namespace UID08032B.Tests
 
 			Assert.Equal(2, objM.Search(objArgs, new UID08032BE()).Wxf.Rows.Count);
 
-			objM.ZZLOGON_ID = "NOBODY";
-			UID08032BE objE = objM.Search(objArgs, new UID08032BE());
+			UID08032BE objE = Page.Logic("NOBODY").Search(objArgs, new UID08032BE());
 			Assert.Equal("NotAccessRight", objE.Exceptions[0].Logistic);
 			Assert.Empty(objE.Wxf.Rows);
 		}
