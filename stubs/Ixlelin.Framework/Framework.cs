@@ -415,7 +415,9 @@ namespace Ixlelin.Framework
 	}
 
 	/// <summary>
-	/// Loads a stored query definition (tables ZZUSQLM, ZZUSQLD) into a ZZQLite.
+	/// Loads a stored query definition (tables ZZUSQLM, ZZUSQLD) into a ZZQLite, limited to the
+	/// rows that the live block's user may access: none without the ACCESS right, else by the
+	/// user's ACCESS data rules on the query's tables.
 	/// </summary>
 	public class ZZSQLStatement
 	{
@@ -470,6 +472,34 @@ namespace Ixlelin.Framework
 				objMapping.ColumnName = objRow.getValue("COLUMN_NAME");
 				objMapping.Name = objMapping.ColumnName;
 				_oZZQLite.AttributeMappings.Add(objMapping);
+			}
+
+			string cLOGON_ID = XLiveManagement.getInstance()[_ZZLiveBlock].getValue("LOGON_ID");
+			ZZDocsPermission objDocsPermission = new ZZDocsPermission();
+			objDocsPermission.Trans = _Trans;
+			if (!objDocsPermission.AccessRight(_UID_CODE, cLOGON_ID, "ACCESS"))
+			{
+				_oZZQLite.AddWhere("1 = 0");
+				return;
+			}
+			ZZDataPermission objDataPermission = new ZZDataPermission();
+			objDataPermission.Trans = _Trans;
+			objDataPermission.ZZLOGON_ID = cLOGON_ID;
+			List<string> oTables = new List<string>();
+			foreach (AttributeMapping objMapping in _oZZQLite.AttributeMappings)
+			{
+				if (!oTables.Contains(objMapping.TableName))
+				{
+					oTables.Add(objMapping.TableName);
+					Condition objCondition = new Condition();
+					objDataPermission.TABLE_NAME = objMapping.TableName;
+					objDataPermission.AccessCondition(objCondition);
+					string cWhere = objCondition.ToSql(null);
+					if (cWhere != "")
+					{
+						_oZZQLite.AddWhere(cWhere);
+					}
+				}
 			}
 		}
 	}

@@ -136,13 +136,24 @@ namespace Dot.StreamObject
 			_VALUES.Add(oValue);
 		}
 
+		/// <summary>
+		/// The where-clause with its values as parameters @p0..., added to oValues;
+		/// with no oValues, written within it.
+		/// </summary>
 		internal string ToSql(List<object> oValues)
 		{
 			List<string> objParts = new List<string>();
 			for (int i = 0; i < _FORMATS.Count; i++)
 			{
-				objParts.Add(string.Format(_FORMATS[i], "@p" + oValues.Count));
-				oValues.Add(_VALUES[i]);
+				if (oValues == null)
+				{
+					objParts.Add(string.Format(_FORMATS[i], ZZQLite.Literal(Convert.ToString(_VALUES[i], CultureInfo.InvariantCulture))));
+				}
+				else
+				{
+					objParts.Add(string.Format(_FORMATS[i], "@p" + oValues.Count));
+					oValues.Add(_VALUES[i]);
+				}
 			}
 			List<string> objGroups = new List<string>();
 			foreach (Condition objChild in _CHILDREN)

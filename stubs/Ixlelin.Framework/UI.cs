@@ -657,7 +657,8 @@ namespace Ixlelin.Framework.UI
 	}
 
 	/// <summary>
-	/// The grid of the stored query USQL_CODE; a click on a row posts PICKUP with its PK_DATA.
+	/// The grid of the stored query USQL_CODE, the page of PageSize rows that holds the row of
+	/// Pointer_Value; a click on a row posts PICKUP with its PK_DATA.
 	/// </summary>
 	public class WebCellsPanel
 	{
@@ -674,6 +675,7 @@ namespace Ixlelin.Framework.UI
 		private string _VIEW_STAGEU_CODE = "";
 		private string _ZZEventArgs = "";
 		private string _Pointer_Value = "";
+		private string _ZZLiveBlock = "";
 		private VContexts _VIEW_STATUS = new VContexts();
 		private string _ZZMUKI_EDITION = "";
 		private List<string> _WHERES = new List<string>();
@@ -771,10 +773,11 @@ namespace Ixlelin.Framework.UI
 		}
 
 		/// <summary>
-		/// The grid keeps no posted state of its own.
+		/// The live block of the request, whose user's rights limit the rows.
 		/// </summary>
 		public void OnInit(HttpContext objHttpContext)
 		{
+			_ZZLiveBlock = Window.Posted(objHttpContext, "ZZLiveBlock") ?? "";
 		}
 
 		/// <summary>
@@ -798,7 +801,7 @@ namespace Ixlelin.Framework.UI
 			ZZSQLStatement objStatement = new ZZSQLStatement();
 			objStatement.Trans = _Trans;
 			objStatement.UID_CODE = _UID_CODE;
-			objStatement.Restrict = _PageSize;
+			objStatement.ZZLiveBlock = _ZZLiveBlock;
 			objStatement.Process(_USQL_CODE);
 			ZZQLite objZZQLite = objStatement.oZZQLite;
 			foreach (string cWhere in _WHERES)
@@ -844,6 +847,23 @@ namespace Ixlelin.Framework.UI
 				objQueryRows.MoveNext();
 			}
 			objQueryRows.Close();
+
+			if (_PageSize > 0)
+			{
+				int nStart = 0;
+				for (int i = 0; i < _WXF.Rows.Count; i++)
+				{
+					if ((string)_WXF.Rows[i]["PK_DATA"] == _Pointer_Value)
+					{
+						nStart = i - i % _PageSize;
+					}
+				}
+				_WXF.Rows.RemoveRange(0, nStart);
+				if (_WXF.Rows.Count > _PageSize)
+				{
+					_WXF.Rows.RemoveRange(_PageSize, _WXF.Rows.Count - _PageSize);
+				}
+			}
 		}
 
 		internal void Render(HtmlTextWriter objWriter, ZZCaptions objCaptions)

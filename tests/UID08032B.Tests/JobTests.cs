@@ -149,11 +149,12 @@ namespace UID08032B.Tests
 		[Fact]
 		public void UserDefinedEventKeepsTheLineShown()
 		{
-			string cHtml = _PAGE.PostLine("H10002", "ZZVIEW_STATUS_CODE", "VIEW", "ZZEventArgs", "PRINT_LABEL", "ZZEventStatus", "VIEW", "ZZEventOpts", "A4");
+			string cHtml = _PAGE.PostLine("H10002", "ZZVIEW_STATUS_CODE", "VIEW",
+				"ZZEventArgs", "PRINT_LABEL", "ZZEventStatus", "UPDATE", "ZZEventOpts", "A4");
 
 			Assert.Empty(Page.Codes(cHtml));
 			Assert.Equal("H10002", Page.Field(cHtml, "Txt_TMRDTLM_TM_DT"));
-			Assert.Equal("VIEW", Page.Field(cHtml, "ZZVIEW_STATUS_CODE"));
+			Assert.Equal("UPDATE", Page.Field(cHtml, "ZZVIEW_STATUS_CODE"));
 		}
 
 		[Fact]
@@ -163,13 +164,18 @@ namespace UID08032B.Tests
 
 			Assert.Equal(new[] { "NotAccessRight" }, Page.Codes(cHtml));
 			Assert.Equal("", Page.Field(cHtml, "Txt_TMRDTLM_TM_DT"));
+			Assert.Equal(0, Page.GridRows(cHtml));
 			Assert.DoesNotContain("Security code 1", cHtml);
+
+			UID08032BE objE = Page.Logic("UNKNOWN").Search(new XEventArgs(), new UID08032BE());
+			Assert.Equal("NotAccessRight", objE.Exceptions[0].Logistic);
+			Assert.Empty(objE.Wxf.Rows);
 		}
 
 		[Fact]
 		public void SearchReturnsTheQueryRowsWithTheirKeys()
 		{
-			UID08032BM objM = Page.Logic("ADMIN");
+			UID08032BM objM = Page.Logic(Page.LIVE_BLOCK);
 			XEventArgs objArgs = new XEventArgs();
 			objArgs.Top = 5;
 			objArgs.Data["T1"] = "TMRDTLM.TM_NO";

@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Web;
+using Ixlelin.Framework;
 using Ixlelin.UserPanel;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -107,13 +108,16 @@ namespace UID08032B.Tests
 		}
 
 		/// <summary>
-		/// The panel's business logic as a caller of Search sets it up.
+		/// The panel's business logic as a caller of Search sets it up for the signed-in user.
 		/// </summary>
-		public static UID08032BM Logic(string cLOGON_ID)
+		public static UID08032BM Logic(string cLiveBlock)
 		{
+			XLiveManagement objLiveManagement = XLiveManagement.getInstance();
+			objLiveManagement.DbName = "IXLELIN";
 			UID08032BM objM = new UID08032BM();
 			objM.Trans = new Dot.StreamObject.StreamContext("IXLELIN");
-			objM.ZZLOGON_ID = cLOGON_ID;
+			objM.ZZLiveBlock = cLiveBlock;
+			objM.ZZLOGON_ID = objLiveManagement[cLiveBlock].getValue("LOGON_ID");
 			objM.Initialize();
 			return objM;
 		}

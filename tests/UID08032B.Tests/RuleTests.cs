@@ -136,25 +136,27 @@ namespace UID08032B.Tests
 		{
 			_PAGE.Exec("INSERT INTO ZZDATARULE VALUES ('ADMIN', 'TMRDTLM', 'ACCESS', 'ZSECURITY_CODE1', 'HQ')");
 
-			Assert.Equal("H10002", Page.Field(_PAGE.PostLine("H10001", "ZZEventArgs", "LAST", "ZZEventStatus", "VIEW"), "Txt_TMRDTLM_TM_DT"));
+			string cHtml = _PAGE.PostLine("H10001", "ZZEventArgs", "LAST", "ZZEventStatus", "VIEW");
+			Assert.Equal("H10002", Page.Field(cHtml, "Txt_TMRDTLM_TM_DT"));
+			Assert.Equal(2, Page.GridRows(cHtml));
+			XEventArgs objArgs = new XEventArgs();
+			objArgs.Top = 5;
+			Assert.Equal(3, Page.Logic(Page.LIVE_BLOCK).Search(objArgs, new UID08032BE()).Wxf.Rows.Count);
 		}
 
 		[Fact]
-		public void SearchFiltersByEachColumnAndNeedsAccess()
+		public void TheGridShowsThePageThatHoldsTheShownLine()
 		{
-			UID08032BM objM = Page.Logic("ADMIN");
-			XEventArgs objArgs = new XEventArgs();
-			objArgs.Top = 5;
-			objArgs.Data["T1"] = "TMRDTLM.TRANS_QTY";
-			objArgs.Data["V1"] = "";
-			objArgs.Data["T2"] = "TMRDTLM.ITEM_NO";
-			objArgs.Data["V2"] = "I2";
+			_PAGE.Exec("WITH RECURSIVE N(I) AS (SELECT 4 UNION ALL SELECT I + 1 FROM N WHERE I < 17)"
+				+ " INSERT INTO TMRDTLM (TM_NO, TM_DT, SERIAL_NO, ITEM_NO, TRANS_QTY) SELECT 'H1', printf('H1%04d', I), I, 'I1', 1 FROM N");
+			string cPK_DATA = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("TM_DT=H10017"));
 
-			Assert.Equal(2, objM.Search(objArgs, new UID08032BE()).Wxf.Rows.Count);
+			string cHtml = _PAGE.PostLine("H10001", "ZZEventArgs", "LAST", "ZZEventStatus", "VIEW");
 
-			UID08032BE objE = Page.Logic("NOBODY").Search(objArgs, new UID08032BE());
-			Assert.Equal("NotAccessRight", objE.Exceptions[0].Logistic);
-			Assert.Empty(objE.Wxf.Rows);
+			Assert.Equal("H10017", Page.Field(cHtml, "Txt_TMRDTLM_TM_DT"));
+			Assert.Equal(2, Page.GridRows(cHtml));
+			Assert.Contains("<tr onclick=\"ZZPost('PICKUP','VIEW','" + cPK_DATA + "')\" class=\"pointer\">", cHtml);
+			Assert.Equal(15, Page.GridRows(_PAGE.PostLine("H10017", "ZZEventArgs", "FIRST", "ZZEventStatus", "VIEW")));
 		}
 	}
 }
