@@ -94,7 +94,8 @@ namespace Ixlelin.Framework
 			{
 				return "";
 			}
-			return dValue.ToString(dValue.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			return dValue.ToString(dValue.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss",
+				CultureInfo.InvariantCulture);
 		}
 
 		public string ToDateTimeString(DateTime dValue)
@@ -115,7 +116,8 @@ namespace Ixlelin.Framework
 		public DateTime ToDateTime(string cValue)
 		{
 			DateTime dValue;
-			return DateTime.TryParse(cValue, CultureInfo.InvariantCulture, DateTimeStyles.None, out dValue) ? dValue : DateTime.MinValue;
+			return DateTime.TryParse(cValue, CultureInfo.InvariantCulture, DateTimeStyles.None, out dValue)
+				? dValue : DateTime.MinValue;
 		}
 
 		internal static decimal Parse(string cValue)
@@ -184,7 +186,8 @@ namespace Ixlelin.Framework
 		{
 			VContexts objValue = new VContexts();
 			objValue["SETTING_VALUE"] = cDefault;
-			foreach (VContexts objRow in _Trans.Records("SELECT SETTING_VALUE FROM ZZSETTING WHERE SETTING_NAME = @p0 AND LOGON_ID IN (@p1, '') ORDER BY LOGON_ID DESC LIMIT 1", cName, _ZZLOGON_ID))
+			foreach (VContexts objRow in _Trans.Records("SELECT SETTING_VALUE FROM ZZSETTING"
+				+ " WHERE SETTING_NAME = @p0 AND LOGON_ID IN (@p1, '') ORDER BY LOGON_ID DESC LIMIT 1", cName, _ZZLOGON_ID))
 			{
 				objValue = objRow;
 			}
@@ -214,7 +217,8 @@ namespace Ixlelin.Framework
 
 		public bool AccessRight(string cUID_CODE, string cLOGON_ID, string cRight)
 		{
-			return _Trans.Records("SELECT 1 FROM ZZRIGHT WHERE UID_CODE = @p0 AND LOGON_ID = @p1 AND RIGHT_CODE = @p2", cUID_CODE, cLOGON_ID, cRight).Count > 0;
+			return _Trans.Records("SELECT 1 FROM ZZRIGHT WHERE UID_CODE = @p0 AND LOGON_ID = @p1 AND RIGHT_CODE = @p2",
+				cUID_CODE, cLOGON_ID, cRight).Count > 0;
 		}
 	}
 
@@ -262,7 +266,8 @@ namespace Ixlelin.Framework
 		public void DataAccessRight()
 		{
 			_ACCESS_AUTH = new VContexts();
-			foreach (VContexts objRow in _Trans.Records("SELECT SECURITY_CODE1, SECURITY_CODE2, SECURITY_CODE3, SECURITY_CODE4, SECURITY_CODE5, SECURITY_CODE6, SECURITY_RIGHT FROM ZZUSER WHERE LOGON_ID = @p0", _ZZLOGON_ID))
+			foreach (VContexts objRow in _Trans.Records("SELECT SECURITY_CODE1, SECURITY_CODE2, SECURITY_CODE3,"
+				+ " SECURITY_CODE4, SECURITY_CODE5, SECURITY_CODE6, SECURITY_RIGHT FROM ZZUSER WHERE LOGON_ID = @p0", _ZZLOGON_ID))
 			{
 				_ACCESS_AUTH = objRow;
 			}
@@ -285,7 +290,8 @@ namespace Ixlelin.Framework
 
 		private void AddRules(Condition objCondition, string cRight)
 		{
-			foreach (VContexts objRule in _Trans.Records("SELECT COLUMN_NAME, COLUMN_VALUE FROM ZZDATARULE WHERE LOGON_ID = @p0 AND TABLE_NAME = @p1 AND RIGHT_CODE = @p2", _ZZLOGON_ID, _TABLE_NAME, cRight))
+			foreach (VContexts objRule in _Trans.Records("SELECT COLUMN_NAME, COLUMN_VALUE FROM ZZDATARULE"
+				+ " WHERE LOGON_ID = @p0 AND TABLE_NAME = @p1 AND RIGHT_CODE = @p2", _ZZLOGON_ID, _TABLE_NAME, cRight))
 			{
 				objCondition.Equals(objRule.getValue("COLUMN_NAME"), objRule.getValue("COLUMN_VALUE"));
 			}
@@ -350,7 +356,8 @@ namespace Ixlelin.Framework
 		private string Configured(string cColumn)
 		{
 			string cValue = "";
-			foreach (VContexts objRow in _Trans.Records("SELECT DEFAULT_VALUE FROM ZZDEFAULT WHERE UID_CODE = @p0 AND COLUMN_NAME = @p1", _UID_CODE, cColumn))
+			foreach (VContexts objRow in _Trans.Records("SELECT DEFAULT_VALUE FROM ZZDEFAULT WHERE UID_CODE = @p0"
+				+ " AND COLUMN_NAME = @p1", _UID_CODE, cColumn))
 			{
 				cValue = objRow.getValue("DEFAULT_VALUE");
 			}
@@ -408,7 +415,8 @@ namespace Ixlelin.Framework
 
 		public void getSerial(string cTable)
 		{
-			VContexts objRow = _Trans.Records("SELECT MAX(SERIAL_NO) AS LAST_NO FROM " + cTable + " WHERE " + _LNK_COLUMN_NAME + " = @p0", _LNK_VALUE)[0];
+			VContexts objRow = _Trans.Records("SELECT MAX(SERIAL_NO) AS LAST_NO FROM " + cTable + " WHERE "
+				+ _LNK_COLUMN_NAME + " = @p0", _LNK_VALUE)[0];
 			_LAST_NO = objRow.getInteger("LAST_NO") + 1;
 			_DT_NO = _LNK_COLUMN_VALUE + _LAST_NO.ToString("0000", CultureInfo.InvariantCulture);
 		}
@@ -460,12 +468,14 @@ namespace Ixlelin.Framework
 		{
 			_oZZQLite = new ZZQLite();
 			_oZZQLite.Restrict = _Restrict;
-			foreach (VContexts objRow in _Trans.Records("SELECT FROM_CLAUSE, ORDER_CLAUSE FROM ZZUSQLM WHERE USQL_CODE = @p0", cUSQL_CODE))
+			foreach (VContexts objRow in _Trans.Records("SELECT FROM_CLAUSE, ORDER_CLAUSE FROM ZZUSQLM"
+				+ " WHERE USQL_CODE = @p0", cUSQL_CODE))
 			{
 				_oZZQLite.FromClause = objRow.getValue("FROM_CLAUSE");
 				_oZZQLite.OrderClause = objRow.getValue("ORDER_CLAUSE");
 			}
-			foreach (VContexts objRow in _Trans.Records("SELECT TABLE_NAME, COLUMN_NAME FROM ZZUSQLD WHERE USQL_CODE = @p0 ORDER BY ORDINAL", cUSQL_CODE))
+			foreach (VContexts objRow in _Trans.Records("SELECT TABLE_NAME, COLUMN_NAME FROM ZZUSQLD"
+				+ " WHERE USQL_CODE = @p0 ORDER BY ORDINAL", cUSQL_CODE))
 			{
 				AttributeMapping objMapping = new AttributeMapping();
 				objMapping.TableName = objRow.getValue("TABLE_NAME");
@@ -647,7 +657,8 @@ namespace Ixlelin.Framework
 		{
 			get
 			{
-				foreach (VContexts objRow in new StreamContext(_DbName).Records("SELECT LOGON_ID, LOGON_LANG FROM ZZLIVEBLOCK WHERE LIVE_BLOCK = @p0", cLiveBlock))
+				foreach (VContexts objRow in new StreamContext(_DbName).Records("SELECT LOGON_ID, LOGON_LANG"
+					+ " FROM ZZLIVEBLOCK WHERE LIVE_BLOCK = @p0", cLiveBlock))
 				{
 					return objRow;
 				}
@@ -749,7 +760,9 @@ namespace Ixlelin.Framework
 			{
 				if (cSet != "")
 				{
-					_BTNS.Buttons.AddRange(_Trans.Records("SELECT * FROM ZZBTNS WHERE BTNS_CODE = @p0 AND (@p1 = '' OR BTN_CLASS_CODE = @p1) AND (DATA_STATUS_CODE = '' OR DATA_STATUS_CODE = @p2) ORDER BY ORDINAL", cSet, _BTN_CLASS_CODE, _DATA_STATUS_CODE));
+					_BTNS.Buttons.AddRange(_Trans.Records("SELECT * FROM ZZBTNS WHERE BTNS_CODE = @p0"
+						+ " AND (@p1 = '' OR BTN_CLASS_CODE = @p1) AND (DATA_STATUS_CODE = '' OR DATA_STATUS_CODE = @p2)"
+						+ " ORDER BY ORDINAL", cSet, _BTN_CLASS_CODE, _DATA_STATUS_CODE));
 				}
 			}
 		}

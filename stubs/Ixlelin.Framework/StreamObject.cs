@@ -371,7 +371,8 @@ namespace Dot.StreamObject
 				{
 					oSets.Add(oColumns[i] + " = @p" + i);
 				}
-				cSql = "UPDATE " + TableOf(objEntity.GetType()) + " SET " + string.Join(", ", oSets) + " WHERE " + KeyWhere(objEntity, oValues);
+				cSql = "UPDATE " + TableOf(objEntity.GetType()) + " SET " + string.Join(", ", oSets) + " WHERE "
+					+ KeyWhere(objEntity, oValues);
 			}
 			else
 			{
@@ -380,7 +381,8 @@ namespace Dot.StreamObject
 				{
 					oParameters.Add("@p" + i);
 				}
-				cSql = "INSERT INTO " + TableOf(objEntity.GetType()) + " (" + string.Join(", ", oColumns) + ") VALUES (" + string.Join(", ", oParameters) + ")";
+				cSql = "INSERT INTO " + TableOf(objEntity.GetType()) + " (" + string.Join(", ", oColumns) + ") VALUES ("
+					+ string.Join(", ", oParameters) + ")";
 			}
 			Execute(cSql, oValues.ToArray());
 			objEntity.Verified = true;
@@ -508,7 +510,8 @@ namespace Dot.StreamObject
 				object o = oValues[i];
 				if (o is DateTime)
 				{
-					o = (DateTime)o == DateTime.MinValue ? null : ((DateTime)o).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+					o = (DateTime)o == DateTime.MinValue
+						? null : ((DateTime)o).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 				}
 				objCommand.Parameters.Add(new SqliteParameter("@p" + i, o ?? DBNull.Value));
 			}
@@ -539,7 +542,8 @@ namespace Dot.StreamObject
 				int i = Array.FindIndex(oNames, c => string.Equals(c, objMapping.Value.ColumnName, StringComparison.OrdinalIgnoreCase));
 				if (i >= 0 && oRow[i] != null)
 				{
-					objMapping.Key.SetValue(objEntity, Convert.ChangeType(oRow[i], objMapping.Key.PropertyType, CultureInfo.InvariantCulture), null);
+					objMapping.Key.SetValue(objEntity, Convert.ChangeType(oRow[i], objMapping.Key.PropertyType,
+						CultureInfo.InvariantCulture), null);
 				}
 			}
 			objEntity.Verified = true;
@@ -547,7 +551,8 @@ namespace Dot.StreamObject
 
 		private static List<KeyValuePair<PropertyInfo, AttributeMapping>> Mappings(Type objType)
 		{
-			List<KeyValuePair<PropertyInfo, AttributeMapping>> objMappings = new List<KeyValuePair<PropertyInfo, AttributeMapping>>();
+			List<KeyValuePair<PropertyInfo, AttributeMapping>> objMappings
+				= new List<KeyValuePair<PropertyInfo, AttributeMapping>>();
 			foreach (PropertyInfo objProperty in objType.GetProperties())
 			{
 				AttributeMapping objMapping = (AttributeMapping)Attribute.GetCustomAttribute(objProperty, typeof(AttributeMapping));

@@ -18,7 +18,8 @@ namespace Ixlelin.Framework.UI
 	/// </summary>
 	public class XStatus
 	{
-		private static readonly string[] STATE_NAMES = { "ZZLiveBlock", "ZZEventArgs", "ZZEventOpts", "ZZEventStatus", "ZZEventStage", "ZZVIEW_STATUS_CODE", "ZZVIEW_STAGEU_CODE", "LOGON_LANG", "IsPostBack" };
+		private static readonly string[] STATE_NAMES = { "ZZLiveBlock", "ZZEventArgs", "ZZEventOpts", "ZZEventStatus",
+			"ZZEventStage", "ZZVIEW_STATUS_CODE", "ZZVIEW_STAGEU_CODE", "LOGON_LANG", "IsPostBack" };
 		private VContexts _VALUES = new VContexts();
 
 		public void OnInit(HttpContext objHttpContext)
@@ -310,7 +311,8 @@ namespace Ixlelin.Framework.UI
 	{
 		internal override string Input(string cVIEW_STATUS_CODE)
 		{
-			return "<textarea name=\"" + Window.Encode(Name) + "\"" + Attributes(cVIEW_STATUS_CODE) + ">" + HttpUtility.HtmlEncode(Text) + "</textarea>";
+			return "<textarea name=\"" + Window.Encode(Name) + "\"" + Attributes(cVIEW_STATUS_CODE) + ">"
+				+ HttpUtility.HtmlEncode(Text) + "</textarea>";
 		}
 	}
 
@@ -321,7 +323,8 @@ namespace Ixlelin.Framework.UI
 	{
 		internal override string Input(string cVIEW_STATUS_CODE)
 		{
-			string cInput = "<input type=\"checkbox\" name=\"" + Window.Encode(Name) + "\" value=\"Y\"" + (Text == "Y" ? " checked=\"checked\"" : "");
+			string cInput = "<input type=\"checkbox\" name=\"" + Window.Encode(Name) + "\" value=\"Y\""
+				+ (Text == "Y" ? " checked=\"checked\"" : "");
 			return cInput + (Editable(cVIEW_STATUS_CODE) ? "" : " onclick=\"return false;\"") + " />";
 		}
 	}
@@ -543,7 +546,9 @@ namespace Ixlelin.Framework.UI
 			string cInput = "<select name=\"" + Window.Encode(_Name) + "\">";
 			foreach (KeyValuePair<string, string> objOption in _OPTIONS)
 			{
-				cInput += "<option value=\"" + Window.Encode(objOption.Key) + "\"" + (objOption.Key == cValue ? " selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(objOption.Value) + "</option>";
+				cInput += "<option value=\"" + Window.Encode(objOption.Key) + "\""
+					+ (objOption.Key == cValue ? " selected=\"selected\"" : "") + ">"
+					+ HttpUtility.HtmlEncode(objOption.Value) + "</option>";
 			}
 			return cInput + "</select>";
 		}
@@ -875,16 +880,19 @@ namespace Ixlelin.Framework.UI
 			objWriter.Write("<table class=\"grid\" id=\"" + Window.Encode(_Name) + "\"><tr>");
 			foreach (AttributeMapping objMapping in _WXF.Columns)
 			{
-				objWriter.Write("<th>" + HttpUtility.HtmlEncode(objCaptions.Caption(_UID_CODE, "lbl_" + objMapping.ColumnName)) + "</th>");
+				objWriter.Write("<th>"
+					+ HttpUtility.HtmlEncode(objCaptions.Caption(_UID_CODE, "lbl_" + objMapping.ColumnName)) + "</th>");
 			}
 			objWriter.Write("</tr>");
 			foreach (Dictionary<string, object> oRow in _WXF.Rows)
 			{
 				string cPK_DATA = (string)oRow["PK_DATA"];
-				objWriter.Write("<tr onclick=\"ZZPost('PICKUP','VIEW','" + Window.Encode(cPK_DATA) + "')\"" + (cPK_DATA == _Pointer_Value ? " class=\"pointer\"" : "") + ">");
+				objWriter.Write("<tr onclick=\"ZZPost('PICKUP','VIEW','" + Window.Encode(cPK_DATA) + "')\""
+					+ (cPK_DATA == _Pointer_Value ? " class=\"pointer\"" : "") + ">");
 				foreach (AttributeMapping objMapping in _WXF.Columns)
 				{
-					objWriter.Write("<td>" + HttpUtility.HtmlEncode(Convert.ToString(oRow[objMapping.Name], CultureInfo.InvariantCulture)) + "</td>");
+					objWriter.Write("<td>" + HttpUtility.HtmlEncode(Convert.ToString(oRow[objMapping.Name],
+						CultureInfo.InvariantCulture)) + "</td>");
 				}
 				objWriter.Write("</tr>");
 			}
@@ -898,7 +906,8 @@ namespace Ixlelin.Framework.UI
 	public class Window
 	{
 		private const string SCRIPT = "function ZZPost(a,s,o){var f=document.forms[0];"
-			+ "if(a=='DEFAULT'&&s=='ADDNEW'&&f.ZZVIEW_STATUS_CODE.value!='ADDNEW'){for(var i=0;i<f.elements.length;i++){if(f.elements[i].getAttribute('data-addnew'))f.elements[i].value='';}}"
+			+ "if(a=='DEFAULT'&&s=='ADDNEW'&&f.ZZVIEW_STATUS_CODE.value!='ADDNEW'){for(var i=0;i<f.elements.length;i++)"
+			+ "{if(f.elements[i].getAttribute('data-addnew'))f.elements[i].value='';}}"
 			+ "f.ZZEventArgs.value=a;f.ZZEventStatus.value=s;f.ZZEventOpts.value=o;f.submit();}"
 			+ "function RefreshData(u,m,n){var s=document.forms[0].ZZVIEW_STATUS_CODE.value;ZZPost('DEFAULT',s,n);}";
 		private StreamContext _Trans;
@@ -1036,8 +1045,10 @@ namespace Ixlelin.Framework.UI
 			objCaptions.LoadCaption();
 			string cStatus = _VIEW_STATUS_CODE == "" ? "VIEW" : _VIEW_STATUS_CODE;
 
-			objWriter.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\" /><title>" + Encode(objCaptions.Caption(_UID_CODE, "lbl_" + _UID_CODE)) + "</title>");
-			objWriter.Write("<script>" + SCRIPT + "</script></head><body><form method=\"post\" action=\"" + Encode(_UID_CODE) + ".aspx\">");
+			objWriter.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\" /><title>"
+				+ Encode(objCaptions.Caption(_UID_CODE, "lbl_" + _UID_CODE)) + "</title>");
+			objWriter.Write("<script>" + SCRIPT + "</script></head><body><form method=\"post\" action=\""
+				+ Encode(_UID_CODE) + ".aspx\">");
 			foreach (string cName in _WindowsStatus.Values.Names)
 			{
 				string cValue = cName.StartsWith("ZZEvent") ? "" : cName == "IsPostBack" ? "1" : _WindowsStatus[cName];
@@ -1053,15 +1064,20 @@ namespace Ixlelin.Framework.UI
 			{
 				if (objButton.getValue("VIEW_STATUS_CODE") == "" || objButton.getValue("VIEW_STATUS_CODE").Split(',').Contains(cStatus))
 				{
-					objWriter.Write("<button type=\"button\" name=\"btn_" + Encode(objButton.getValue("BTN_CODE")) + "\" onclick=\"ZZPost('" + Encode(objButton.getValue("EVENT_ARGS")) + "','" + Encode(objButton.getValue("EVENT_STATUS")) + "','')\">" + HttpUtility.HtmlEncode(objCaptions.Caption(objButton.getValue("LABEL_ID"))) + "</button>");
+					objWriter.Write("<button type=\"button\" name=\"btn_" + Encode(objButton.getValue("BTN_CODE"))
+						+ "\" onclick=\"ZZPost('" + Encode(objButton.getValue("EVENT_ARGS")) + "','"
+						+ Encode(objButton.getValue("EVENT_STATUS")) + "','')\">"
+						+ HttpUtility.HtmlEncode(objCaptions.Caption(objButton.getValue("LABEL_ID"))) + "</button>");
 				}
 			}
 			objWriter.Write("</div>");
 
 			if (_LOOKUP != null)
 			{
-				objWriter.Write("<div class=\"lookup\">" + _LOOKUP.XWebOption.Input() + "<input type=\"text\" name=\"ZZLookup\" value=\"" + Encode(_LOOKUP.Text) + "\" />");
-				objWriter.Write("<button type=\"button\" name=\"btn_LOOKUP\" onclick=\"ZZPost('LOOKUP','VIEW','')\">" + HttpUtility.HtmlEncode(objCaptions.Caption("lbl_Lookup")) + "</button></div>");
+				objWriter.Write("<div class=\"lookup\">" + _LOOKUP.XWebOption.Input()
+					+ "<input type=\"text\" name=\"ZZLookup\" value=\"" + Encode(_LOOKUP.Text) + "\" />");
+				objWriter.Write("<button type=\"button\" name=\"btn_LOOKUP\" onclick=\"ZZPost('LOOKUP','VIEW','')\">"
+					+ HttpUtility.HtmlEncode(objCaptions.Caption("lbl_Lookup")) + "</button></div>");
 			}
 
 			objWriter.Write("<ul class=\"messages\">");
@@ -1078,7 +1094,9 @@ namespace Ixlelin.Framework.UI
 						}
 					}
 				}
-				objWriter.Write("<li data-code=\"" + Encode(objException.Logistic) + "\">" + HttpUtility.HtmlEncode(cField + ": " + objCaptions.Caption(objException.Logistic) + " " + objException.Refx) + "</li>");
+				objWriter.Write("<li data-code=\"" + Encode(objException.Logistic) + "\">"
+					+ HttpUtility.HtmlEncode(cField + ": " + objCaptions.Caption(objException.Logistic) + " " + objException.Refx)
+					+ "</li>");
 			}
 			objWriter.Write("</ul>");
 

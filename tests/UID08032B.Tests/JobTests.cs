@@ -39,16 +39,21 @@ namespace UID08032B.Tests
 		[Fact]
 		public void BrowseMovesThroughTheHeadersLines()
 		{
-			Assert.Equal("H10002", Page.Field(_PAGE.PostLine("H10001", "ZZEventArgs", "NEXT", "ZZEventStatus", "VIEW"), "Txt_TMRDTLM_TM_DT"));
-			Assert.Equal("H10001", Page.Field(_PAGE.PostLine("H10002", "ZZEventArgs", "PREV", "ZZEventStatus", "VIEW"), "Txt_TMRDTLM_TM_DT"));
-			Assert.Equal("H10003", Page.Field(_PAGE.PostLine("H10001", "ZZEventArgs", "LAST", "ZZEventStatus", "VIEW"), "Txt_TMRDTLM_TM_DT"));
-			Assert.Equal("H10001", Page.Field(_PAGE.PostLine("H10003", "ZZEventArgs", "FIRST", "ZZEventStatus", "VIEW"), "Txt_TMRDTLM_TM_DT"));
+			Assert.Equal("H10002", Page.Field(_PAGE.PostLine("H10001", "ZZEventArgs", "NEXT", "ZZEventStatus", "VIEW"),
+				"Txt_TMRDTLM_TM_DT"));
+			Assert.Equal("H10001", Page.Field(_PAGE.PostLine("H10002", "ZZEventArgs", "PREV", "ZZEventStatus", "VIEW"),
+				"Txt_TMRDTLM_TM_DT"));
+			Assert.Equal("H10003", Page.Field(_PAGE.PostLine("H10001", "ZZEventArgs", "LAST", "ZZEventStatus", "VIEW"),
+				"Txt_TMRDTLM_TM_DT"));
+			Assert.Equal("H10001", Page.Field(_PAGE.PostLine("H10003", "ZZEventArgs", "FIRST", "ZZEventStatus", "VIEW"),
+				"Txt_TMRDTLM_TM_DT"));
 		}
 
 		[Fact]
 		public void LookupShowsTheFirstMatchingLineAndTheMatchesInTheGrid()
 		{
-			string cHtml = _PAGE.PostLine("H10001", "ZZEventArgs", "LOOKUP", "ZZEventStatus", "VIEW", "Txt_Quick_Field", "ZZLOOKUP_ANY_COLUMN", "ZZLookup", "second");
+			string cHtml = _PAGE.PostLine("H10001", "ZZEventArgs", "LOOKUP", "ZZEventStatus", "VIEW",
+				"Txt_Quick_Field", "ZZLOOKUP_ANY_COLUMN", "ZZLookup", "second");
 
 			Assert.Equal("H10002", Page.Field(cHtml, "Txt_TMRDTLM_TM_DT"));
 			Assert.Equal(1, Page.GridRows(cHtml));
@@ -70,7 +75,8 @@ namespace UID08032B.Tests
 		public void AddFillsTheHeaderAndItemThenSaveStoresTheNumberedLine()
 		{
 			_PAGE.Exec("INSERT INTO ZZDEFAULT VALUES ('UID08032B', 'TRANS_RMK', 'by default')");
-			string cHtml = _PAGE.Post("ZZLiveBlock", Page.LIVE_BLOCK, "IsPostBack", "1", "UID08032A.XTM_NO", "H3", "Txt_TMRDTLM_TM_NO", "H3", "ZZEventArgs", "DEFAULT", "ZZEventStatus", "ADDNEW");
+			string cHtml = _PAGE.Post("ZZLiveBlock", Page.LIVE_BLOCK, "IsPostBack", "1", "UID08032A.XTM_NO", "H3",
+				"Txt_TMRDTLM_TM_NO", "H3", "ZZEventArgs", "DEFAULT", "ZZEventStatus", "ADDNEW");
 			Assert.Equal("ADDNEW", Page.Field(cHtml, "ZZVIEW_STATUS_CODE"));
 			Assert.Equal("R3", Page.Field(cHtml, "Txt_TMRDTLM_REFX_NO"));
 			Assert.Equal("2026-12-03", Page.Field(cHtml, "Txt_VARIABLE_TRANS_DATE"));
@@ -78,13 +84,18 @@ namespace UID08032B.Tests
 			Assert.Contains(">by default</textarea>", cHtml);
 			Assert.Contains("name=\"Txt_TMRDTLM_ITEM_NO\" value=\"\" size=\"18\" data-addnew=\"1\" onblur=", cHtml);
 
-			cHtml = _PAGE.Post("ZZLiveBlock", Page.LIVE_BLOCK, "IsPostBack", "1", "UID08032A.XTM_NO", "H3", "ZZVIEW_STATUS_CODE", "ADDNEW", "Txt_TMRDTLM_TM_NO", "H3", "Txt_TMRDTLM_ITEM_NO", "I1", "ZZEventArgs", "DEFAULT", "ZZEventStatus", "ADDNEW");
+			cHtml = _PAGE.Post("ZZLiveBlock", Page.LIVE_BLOCK, "IsPostBack", "1", "UID08032A.XTM_NO", "H3",
+				"ZZVIEW_STATUS_CODE", "ADDNEW", "Txt_TMRDTLM_TM_NO", "H3", "Txt_TMRDTLM_ITEM_NO", "I1",
+				"ZZEventArgs", "DEFAULT", "ZZEventStatus", "ADDNEW");
 			Assert.Equal("Bolt", Page.Field(cHtml, "Txt_VARIABLE_ITEM_NAME01"));
 			Assert.Equal("PCS", Page.Field(cHtml, "Txt_TMRDTLM_UOM_CODE"));
 
-			cHtml = _PAGE.Post("ZZLiveBlock", Page.LIVE_BLOCK, "IsPostBack", "1", "UID08032A.XTM_NO", "H3", "ZZVIEW_STATUS_CODE", "ADDNEW", "ZZEventArgs", "SAVE", "ZZEventStatus", "VIEW",
-				"Txt_TMRDTLM_TM_NO", "H3", "Txt_TMRDTLM_ITEM_NO", "I1", "Txt_TMRDTLM_UOM_CODE", "PCS", "Txt_VARIABLE_WH_CODE", "W1", "Txt_TMRDTLM_TRANS_UDFX1", "L1", "Txt_VARIABLE_WH_REFX", "W2", "Txt_TMRDTLM_TRANS_UDFN1", "L2",
-				"Txt_TMRDTLM_TRANS_UDFX3", "RED", "Txt_TMRDTLM_TRANS_UDFX4", "M", "Txt_TMRDTLM_TRANS_QTY", "2.5", "Txt_TMRDTLM_REFX_NO", "R3");
+			cHtml = _PAGE.Post("ZZLiveBlock", Page.LIVE_BLOCK, "IsPostBack", "1", "UID08032A.XTM_NO", "H3",
+				"ZZVIEW_STATUS_CODE", "ADDNEW", "ZZEventArgs", "SAVE", "ZZEventStatus", "VIEW",
+				"Txt_TMRDTLM_TM_NO", "H3", "Txt_TMRDTLM_ITEM_NO", "I1", "Txt_TMRDTLM_UOM_CODE", "PCS",
+				"Txt_VARIABLE_WH_CODE", "W1", "Txt_TMRDTLM_TRANS_UDFX1", "L1", "Txt_VARIABLE_WH_REFX", "W2",
+				"Txt_TMRDTLM_TRANS_UDFN1", "L2", "Txt_TMRDTLM_TRANS_UDFX3", "RED", "Txt_TMRDTLM_TRANS_UDFX4", "M",
+				"Txt_TMRDTLM_TRANS_QTY", "2.5", "Txt_TMRDTLM_REFX_NO", "R3");
 
 			Assert.Empty(Page.Codes(cHtml));
 			Assert.Equal("VIEW", Page.Field(cHtml, "ZZVIEW_STATUS_CODE"));
@@ -106,7 +117,8 @@ namespace UID08032B.Tests
 			Assert.Equal("UPDATE", Page.Field(cHtml, "ZZVIEW_STATUS_CODE"));
 			Assert.Contains("name=\"Txt_TMRDTLM_TRANS_QTY\" value=\"6\" size=\"12\" data-addnew=\"1\" />", cHtml);
 
-			cHtml = _PAGE.PostLine("H10002", "ZZVIEW_STATUS_CODE", "UPDATE", "ZZEventArgs", "SAVE", "ZZEventStatus", "VIEW", "Txt_TMRDTLM_TRANS_QTY", "9", "Txt_TMRDTLM_TRANS_RMK", "changed");
+			cHtml = _PAGE.PostLine("H10002", "ZZVIEW_STATUS_CODE", "UPDATE", "ZZEventArgs", "SAVE", "ZZEventStatus", "VIEW",
+				"Txt_TMRDTLM_TRANS_QTY", "9", "Txt_TMRDTLM_TRANS_RMK", "changed");
 
 			Assert.Empty(Page.Codes(cHtml));
 			Assert.Equal("VIEW", Page.Field(cHtml, "ZZVIEW_STATUS_CODE"));
@@ -129,7 +141,8 @@ namespace UID08032B.Tests
 		[Fact]
 		public void CancelLeavesAddNewAndShowsTheFirstLine()
 		{
-			string cHtml = _PAGE.PostLine("H10003", "ZZVIEW_STATUS_CODE", "ADDNEW", "ZZEventArgs", "CANCEL", "ZZEventStatus", "VIEW", "Txt_TMRDTLM_TM_DT", "");
+			string cHtml = _PAGE.PostLine("H10003", "ZZVIEW_STATUS_CODE", "ADDNEW", "ZZEventArgs", "CANCEL",
+				"ZZEventStatus", "VIEW", "Txt_TMRDTLM_TM_DT", "");
 
 			Assert.Equal("VIEW", Page.Field(cHtml, "ZZVIEW_STATUS_CODE"));
 			Assert.Equal("H10001", Page.Field(cHtml, "Txt_TMRDTLM_TM_DT"));
@@ -138,7 +151,8 @@ namespace UID08032B.Tests
 		[Fact]
 		public void ActiveTabRestoresTheLookupChooserAndStage()
 		{
-			string cHtml = _PAGE.PostLine("H10002", "ZZEventArgs", "ACTIVETAB", "ZZEventStatus", "VIEW", "UID08032B.lookup", "Nut", "UID08032B.column", "TMRDTLM.ITEM_NO", "UID08032B.stage", "S1");
+			string cHtml = _PAGE.PostLine("H10002", "ZZEventArgs", "ACTIVETAB", "ZZEventStatus", "VIEW",
+				"UID08032B.lookup", "Nut", "UID08032B.column", "TMRDTLM.ITEM_NO", "UID08032B.stage", "S1");
 
 			Assert.Equal("H10002", Page.Field(cHtml, "Txt_TMRDTLM_TM_DT"));
 			Assert.Equal("Nut", Page.Field(cHtml, "ZZLookup"));

@@ -23,7 +23,8 @@ namespace UID08032B.Tests
 		public const string LIVE_BLOCK = "LB-ADMIN-0001";
 		private static readonly string DB_FILE = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UID08032B.db");
 
-		private static readonly FieldInfo CONFIG_SYSTEM = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+		private static readonly FieldInfo CONFIG_SYSTEM = typeof(ConfigurationManager).GetField("configSystem",
+			BindingFlags.NonPublic | BindingFlags.Static);
 		private static readonly object CLIENT_CONFIG;
 
 		/// <summary>
@@ -40,15 +41,18 @@ namespace UID08032B.Tests
 		{
 			File.Delete(DB_FILE);
 			Exec(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UID08032B.sql")));
-			Exec("INSERT INTO TMRHDTM VALUES ('H1', 'R1', 'TR', '2026-12-01 00:00:00', 'W1', 'W2'), ('H2', 'R2', 'TR', '2026-12-02 00:00:00', 'W1', 'W2'), ('H3', 'R3', 'TR', '2026-12-03 00:00:00', 'W1', 'W2');"
+			Exec("INSERT INTO TMRHDTM VALUES ('H1', 'R1', 'TR', '2026-12-01 00:00:00', 'W1', 'W2'),"
+				+ " ('H2', 'R2', 'TR', '2026-12-02 00:00:00', 'W1', 'W2'), ('H3', 'R3', 'TR', '2026-12-03 00:00:00', 'W1', 'W2');"
 				+ "INSERT INTO PARTBLM VALUES ('I1', 'Bolt', 'M8', 'PCS'), ('I2', 'Nut', 'M8', 'PCS');"
 				+ "INSERT INTO UOMTBLM VALUES ('PCS'); INSERT INTO COLORTM VALUES ('RED'); INSERT INTO SIZECDM VALUES ('M');"
 				+ "INSERT INTO WHLOCTM VALUES ('W1', 'L1'), ('W2', 'L2');"
 				+ "INSERT INTO STKRTBM VALUES ('I1', 'W1', 'L1', 'RED', 'M', 40);"
-				+ "INSERT INTO TMRDTLM (TM_NO, TM_DT, SERIAL_NO, ITEM_NO, UOM_CODE, TRANS_UDFX1, TRANS_UDFN1, TRANS_UDFX3, TRANS_UDFX4, TRANS_QTY, REFX_NO, TRANS_RMK, ZADD_DATE, ZADD_USER, ZSECURITY_CODE1) VALUES"
+				+ "INSERT INTO TMRDTLM (TM_NO, TM_DT, SERIAL_NO, ITEM_NO, UOM_CODE, TRANS_UDFX1, TRANS_UDFN1, TRANS_UDFX3,"
+				+ " TRANS_UDFX4, TRANS_QTY, REFX_NO, TRANS_RMK, ZADD_DATE, ZADD_USER, ZSECURITY_CODE1) VALUES"
 				+ " ('H1', 'H10001', 1, 'I1', 'PCS', 'L1', 'L2', 'RED', 'M', 5, 'R1', 'first', '2026-12-01 08:00:00', 'ADMIN', 'HQ'),"
 				+ " ('H1', 'H10002', 2, 'I2', 'PCS', 'L1', 'L2', 'RED', 'M', 6, 'R1', 'second', '2026-12-01 08:00:00', 'ADMIN', 'HQ'),"
-				+ " ('H1', 'H10003', 3, 'I1', 'PCS', 'L1', 'L2', 'RED', 'M', 7, 'R1', 'third', '2026-12-01 08:00:00', 'ADMIN', 'BRANCH'),"
+				+ " ('H1', 'H10003', 3, 'I1', 'PCS', 'L1', 'L2', 'RED', 'M', 7, 'R1', 'third', '2026-12-01 08:00:00', 'ADMIN',"
+				+ " 'BRANCH'),"
 				+ " ('H2', 'H20001', 1, 'I2', 'PCS', 'L1', 'L2', 'RED', 'M', 8, 'R2', 'other', '2026-12-02 08:00:00', 'ADMIN', 'HQ');");
 		}
 
@@ -63,7 +67,8 @@ namespace UID08032B.Tests
 				oQuery.Add(HttpUtility.UrlEncode(oPairs[i]) + "=" + HttpUtility.UrlEncode(oPairs[i + 1]));
 			}
 			StringWriter objWriter = new StringWriter();
-			HttpContext objContext = new HttpContext(new HttpRequest("UID08032B.aspx", "http://localhost/UID08032B.aspx", string.Join("&", oQuery)), new HttpResponse(objWriter));
+			HttpContext objContext = new HttpContext(new HttpRequest("UID08032B.aspx", "http://localhost/UID08032B.aspx",
+				string.Join("&", oQuery)), new HttpResponse(objWriter));
 			CONFIG_SYSTEM.SetValue(null, CLIENT_CONFIG);
 			HttpContext.Current = objContext;
 			new UID08032BUI().ProcessRequest(objContext);
@@ -97,7 +102,8 @@ namespace UID08032B.Tests
 			Dictionary<string, string> objFields = new Dictionary<string, string>();
 			foreach (Dictionary<string, string> objRow in Rows("SELECT * FROM TMRDTLM WHERE TM_DT = '" + cTM_DT + "'"))
 			{
-				foreach (string cColumn in new[] { "TM_NO", "TM_DT", "ITEM_NO", "UOM_CODE", "TRANS_UDFX1", "TRANS_UDFN1", "TRANS_UDFX3", "TRANS_UDFX4", "TRANS_QTY", "REFX_NO", "TRANS_RMK" })
+				foreach (string cColumn in new[] { "TM_NO", "TM_DT", "ITEM_NO", "UOM_CODE", "TRANS_UDFX1", "TRANS_UDFN1",
+					"TRANS_UDFX3", "TRANS_UDFX4", "TRANS_QTY", "REFX_NO", "TRANS_RMK" })
 				{
 					objFields["Txt_TMRDTLM_" + cColumn] = objRow[cColumn];
 				}
@@ -170,7 +176,8 @@ namespace UID08032B.Tests
 						for (int i = 0; i < objReader.FieldCount; i++)
 						{
 							object o = objReader.IsDBNull(i) ? "" : objReader.GetValue(i);
-							oRow[objReader.GetName(i)] = o is DateTime ? ((DateTime)o).ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(o, System.Globalization.CultureInfo.InvariantCulture);
+							oRow[objReader.GetName(i)] = o is DateTime ? ((DateTime)o).ToString("yyyy-MM-dd HH:mm:ss")
+								: Convert.ToString(o, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						oRows.Add(oRow);
 					}
