@@ -469,7 +469,7 @@ namespace Ixlelin.UserPanel
             objQueryRows.CommandText = objZZQLite.SQLStatement;
 
 
-            objQueryRows.Top = 10;
+            objQueryRows.Top = objEventArgs.Top + 1;
             objQueryRows.Open();
 
             Wxf objWxf = new Wxf();
@@ -963,6 +963,7 @@ namespace Ixlelin.UserPanel
             objRetrieveEntity = new CriteriaRetrieve(typeof(TMRDTLMEntity));
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals("TM_DT", _Entity.TM_DT);
+            _DataPermission.TABLE_NAME = "TMRDTLM";
             _DataPermission.UpdateCondition(objCondition);
             EntityObject objResultEntity = Trans.RetrieveEntity(objRetrieveEntity);
             if (objResultEntity != null)

@@ -64,7 +64,7 @@ namespace Ixlelin.UserPanel
 					_XEventArgs.Data["LOOKUP_DATA"]=this._UID08032BV.ZZLookup;
 					_XEventArgs.Data["LOOKUP_COLUMN_NAME"]="TM_DT";
 					this._UID08032BV.ZZPanels["UID08032B","lookup"] = this._UID08032BV.ZZLookup;
-					this._UID08032BV.ZZPanels["UID08032B","column"] = this._UID08032BV.ZZLookup;
+					this._UID08032BV.ZZPanels["UID08032B","column"] = "TM_DT";
 				}
 			}
 			else if(cDefined_Code == "PICKUP")
@@ -232,9 +232,10 @@ namespace Ixlelin.UserPanel
 			}
 			catch(Exception ex)
 			{
+				_UID08032BV.Exceptions.Add(new LogisticException("UID08032B", "Exception", ex.Message));
 				ZZTrace.Error(ZFILE_NAME,ex);
 				try {base.Trans.RollBack();}
-				catch (Exception) {}
+				catch (Exception exr) {ZZTrace.Error(ZFILE_NAME,exr);}
 			}
 			finally
 			{

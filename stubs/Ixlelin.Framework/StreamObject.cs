@@ -294,7 +294,10 @@ namespace Dot.StreamObject
 		{
 			if (_CONNECTION != null)
 			{
-				_TRANSACTION.Rollback();
+				if (_TRANSACTION != null)
+				{
+					_TRANSACTION.Rollback();
+				}
 				_CONNECTION.Close();
 				_CONNECTION = null;
 				_TRANSACTION = null;

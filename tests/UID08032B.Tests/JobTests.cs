@@ -3,6 +3,7 @@ using Dot.StreamObject;
 using Ixlelin.Framework.Business;
 using Ixlelin.Framework.Util;
 using Ixlelin.UserPanel;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace UID08032B.Tests
@@ -127,6 +128,18 @@ namespace UID08032B.Tests
 			Assert.Equal("changed", oRow["TRANS_RMK"]);
 			Assert.Equal("ADMIN", oRow["ZCHG_USER"]);
 			Assert.Equal("2026-12-01 08:00:00", oRow["ZADD_DATE"]);
+
+			using (SqliteConnection objWriter = new SqliteConnection("Data Source=" + Page.DB_FILE))
+			{
+				objWriter.Open();
+				using (SqliteTransaction objTransaction = objWriter.BeginTransaction())
+				{
+					cHtml = _PAGE.PostLine("H10002", "ZZVIEW_STATUS_CODE", "UPDATE", "ZZEventArgs", "SAVE",
+						"ZZEventStatus", "VIEW", "Txt_TMRDTLM_TRANS_QTY", "10");
+				}
+			}
+			Assert.Equal(new[] { "Exception" }, Page.Codes(cHtml));
+			Assert.Equal("9", _PAGE.Rows("SELECT * FROM TMRDTLM WHERE TM_DT = 'H10002'")[0]["TRANS_QTY"]);
 		}
 
 		[Fact]

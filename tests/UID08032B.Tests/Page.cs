@@ -21,7 +21,7 @@ namespace UID08032B.Tests
 	public class Page
 	{
 		public const string LIVE_BLOCK = "LB-ADMIN-0001";
-		private static readonly string DB_FILE = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UID08032B.db");
+		public static readonly string DB_FILE = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UID08032B.db");
 
 		private static readonly FieldInfo CONFIG_SYSTEM = typeof(ConfigurationManager).GetField("configSystem",
 			BindingFlags.NonPublic | BindingFlags.Static);

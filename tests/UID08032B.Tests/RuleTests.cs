@@ -154,6 +154,11 @@ namespace UID08032B.Tests
 			XEventArgs objArgs = new XEventArgs();
 			objArgs.Top = 5;
 			Assert.Equal(3, Page.Logic(Page.LIVE_BLOCK).Search(objArgs, new UID08032BE()).Wxf.Rows.Count);
+
+			_PAGE.Exec("INSERT INTO ZZDATARULE VALUES ('ADMIN', 'TMRDTLM', 'UPDATE', 'ZSECURITY_CODE1', 'BRANCH')");
+			Assert.Equal(new[] { "DataNotFd" }, Page.Codes(_PAGE.PostLine("H10002", "ZZVIEW_STATUS_CODE", "UPDATE",
+				"ZZEventArgs", "SAVE", "ZZEventStatus", "VIEW", "Txt_TMRDTLM_TRANS_QTY", "99")));
+			Assert.Empty(_PAGE.Rows("SELECT * FROM TMRDTLM WHERE TRANS_QTY = 99"));
 		}
 
 		[Fact]
