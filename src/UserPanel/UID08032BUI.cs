@@ -89,7 +89,7 @@ namespace Ixlelin.UserPanel
 			// Antispoofing URI Queries XTM_NO
 			oE.TM_NO = this._UID08032BV.ZZPanels["UID08032A","XTM_NO"];
 
-			ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE1 " + "");
+			ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE1 ");
 			UID08032BE oE1 = _UID08032BM.Retrieves(_XEventArgs, oE);
 			ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE2 " + oE1.DATA_STATUS_CODE );
 
@@ -247,8 +247,6 @@ namespace Ixlelin.UserPanel
 		public override void OnInit(System.Web.HttpContext objHttpContext)
 		{
 			this._UID08032BV.OnInit(objHttpContext);
-
-			base.DbName = this._UID08032BV.DbName;
 
 			base.DbName = this._UID08032BV.DbName;
 
