@@ -126,7 +126,7 @@ namespace Ixlelin.UserPanel
                 }
                 else
                 {
-                    if (((TMRHDTMEntity)objEntityContainer[0]).Verified)
+                    if (objEntityContainer[0].Verified)
                     {
                         _Entity.TM_NO = ((TMRHDTMEntity)objEntityContainer[0]).TM_NO;
                     }
@@ -151,7 +151,7 @@ namespace Ixlelin.UserPanel
                 }
                 else
                 {
-                    if (((PARTBLMEntity)objEntityContainer[0]).Verified)
+                    if (objEntityContainer[0].Verified)
                     {
                         _Entity.ITEM_NO = ((PARTBLMEntity)objEntityContainer[0]).ITEM_NO;
                     }
@@ -176,7 +176,7 @@ namespace Ixlelin.UserPanel
                 }
                 else
                 {
-                    if (((PARTBLMEntity)objEntityContainer[0]).Verified)
+                    if (objEntityContainer[0].Verified)
                     {
                         _Entity.ITEM_NO = ((PARTBLMEntity)objEntityContainer[0]).ITEM_NO;
                     }
@@ -201,7 +201,7 @@ namespace Ixlelin.UserPanel
                 }
                 else
                 {
-                    if (((UOMTBLMEntity)objEntityContainer[0]).Verified)
+                    if (objEntityContainer[0].Verified)
                     {
                         _Entity.UOM_CODE = ((UOMTBLMEntity)objEntityContainer[0]).UOM_CODE;
                     }
@@ -227,7 +227,7 @@ namespace Ixlelin.UserPanel
                 }
                 else
                 {
-                    if (((WHLOCTMEntity)objEntityContainer[0]).Verified)
+                    if (objEntityContainer[0].Verified)
                     {
                         _Entity.TRANS_UDFX1 = ((WHLOCTMEntity)objEntityContainer[0]).LOC_CODE;
                         _Entity.WH_CODE = ((WHLOCTMEntity)objEntityContainer[0]).WH_CODE;
@@ -254,7 +254,7 @@ namespace Ixlelin.UserPanel
                 }
                 else
                 {
-                    if (((WHLOCTMEntity)objEntityContainer[0]).Verified)
+                    if (objEntityContainer[0].Verified)
                     {
                         _Entity.TRANS_UDFN1 = ((WHLOCTMEntity)objEntityContainer[0]).LOC_CODE;
                         _Entity.WH_REFX = ((WHLOCTMEntity)objEntityContainer[0]).WH_CODE;
@@ -280,7 +280,7 @@ namespace Ixlelin.UserPanel
                 }
                 else
                 {
-                    if (((COLORTMEntity)objEntityContainer[0]).Verified)
+                    if (objEntityContainer[0].Verified)
                     {
                         _Entity.TRANS_UDFX3 = ((COLORTMEntity)objEntityContainer[0]).COLOR_CODE;
                     }
@@ -305,7 +305,7 @@ namespace Ixlelin.UserPanel
                 }
                 else
                 {
-                    if (((SIZECDMEntity)objEntityContainer[0]).Verified)
+                    if (objEntityContainer[0].Verified)
                     {
                         _Entity.TRANS_UDFX4 = ((SIZECDMEntity)objEntityContainer[0]).SIZE_CODE;
                     }
@@ -474,10 +474,8 @@ namespace Ixlelin.UserPanel
 
             Wxf objWxf = new Wxf();
             objWxf.XDeclareStart();
-            AttributeMapping objAttributeMapping;
-            foreach(AttributeMapping x in objZZQLite.AttributeMappings)
+            foreach(AttributeMapping objAttributeMapping in objZZQLite.AttributeMappings)
             {
-                objAttributeMapping = x;
                 objWxf.XDeclare(objAttributeMapping);
             }
             objWxf.XDeclareFinal();
@@ -492,9 +490,8 @@ namespace Ixlelin.UserPanel
                 PK_DATA = "";
                 objWxf.AddNew();
                 i = 0;
-                foreach (AttributeMapping x in objZZQLite.AttributeMappings)
+                foreach (AttributeMapping objAttributeMapping in objZZQLite.AttributeMappings)
                 {
-                    objAttributeMapping = x;
                     o = objQueryRows[i];
                     objWxf[objAttributeMapping.Name] = o;
                     objZZCOLUMN.getDefault(objAttributeMapping.TableName, objAttributeMapping.ColumnName);
@@ -579,8 +576,8 @@ namespace Ixlelin.UserPanel
 
                         if (objEventArgs.Data.Count > 1)
                         {
-                            Condition k2 = objCondition.NewCondition();
-                            k2.Expression(v_FilterColumn_one, v_DATA);
+                            Condition objColumnCondition = objCondition.NewCondition();
+                            objColumnCondition.Expression(v_FilterColumn_one, v_DATA);
                         }
                         else
                         {
