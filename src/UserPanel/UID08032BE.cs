@@ -5,7 +5,7 @@ using Dot.StreamObject;
 namespace Ixlelin.UserPanel
 {
 	/// <summary>
-	/// Daily Stock Take - Entry
+	/// Internal Transfer - Lines
 	/// </summary>
 	public class UID08032BE : EntityObject
 	{
